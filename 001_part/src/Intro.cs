@@ -1,0 +1,66 @@
+using UnityEngine;
+using System.Collections;
+
+public class Intro : MonoBehaviour {
+    /// <summary>
+    /// PC starts at 1, so Tablet is 2.
+    /// </summary>
+    public enum Device{
+        PC = 1,
+        Tablet
+    };
+
+	public GUISkin introSkin;
+	private MovieTexture introMovie;
+	private Rect movieTextRect = new Rect(0, 0, Screen.width, Screen.height);
+
+	public AudioClip sound;
+	private Texture skipTex;
+	
+	public float soundVolume = 2f;
+    public Device device = Device.PC;
+
+	// Use this for initialization
+	void Start () {
+        // Only PC loads the movie; on Tablet introMovie stays null and reading its duration
+        // throws.
+        if (device == Device.PC)
+        {
+            introMovie = (MovieTexture)Resources.Load("IntroMovie/intro");
+            skipTex = (Texture)Resources.Load("Buttons/next");
+            Debug.Log(introMovie);
+        }
+
+        // Moves on to Menu_tiers once the movie length has passed, unless skipped first.
+        StartCoroutine(EndIntro(introMovie.duration));
+	}
+	
+	void OnGUI(){
+		GUI.skin = introSkin ;
+		
+		GUI.DrawTexture(movieTextRect, introMovie);
+
+		if(GUI.Button(new Rect(0,0,Screen.width/10f,Screen.height/10f), skipTex)){
+			Application.LoadLevel("Menu_tiers");
+		}
+    	// Called on every OnGUI pass; the movie keeps playing.
+    	introMovie.Play();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	}
+	
+	private void	PlaySound(){
+     	if(sound)
+        {
+        	AudioSource.PlayClipAtPoint(sound, Camera.main.transform.position, soundVolume);
+        }
+	}
+
+    IEnumerator EndIntro(float waitTime)
+    {
+        yield return new WaitForSeconds(waitTime);
+        Application.LoadLevel("Menu_tiers");
+    }
+}
