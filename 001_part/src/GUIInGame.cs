@@ -493,7 +493,7 @@ public class GUIInGame : MonoBehaviour {
 	
 	public void ScreenShotPNG(string name) {
 	
-		
+		Application.CaptureScreenshot(name + ".png");
 
 	}
 	

@@ -9,6 +9,7 @@ using ActiveLearning;
 public class LogData : MonoBehaviour {
 	private static LogData instance;	
 	public static int studentID = 1;
+	public static string serviceUrl = "http://test.example/ActiveLearning/LoggingService.svc";
 	private GameObject[] loginBlocks;
 		
 	public static bool flag = false;
@@ -67,7 +68,7 @@ public class LogData : MonoBehaviour {
 	public void ConnectServer() {
 
 		Debug.Log("Connect server~~~~~~~~~~~~~~~~~");
-		ActiveLearning.Logger.Instance.Connect("http://test.example/ActiveLearning/LoggingService.svc");
+		ActiveLearning.Logger.Instance.Connect(serviceUrl);
 		// The session uses studentID as it stands when the instance is first built; later edits to
 		// the ID field do not restart it.
 		ActiveLearning.Logger.Instance.StartSession (studentID);

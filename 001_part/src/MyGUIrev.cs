@@ -42,6 +42,8 @@ public class MyGUIrev : MonoBehaviour {
 			// The window is the buttons plus one offset on each side. At 1920x1080 that is 192 +
 			// 38.4 = 230.4 wide and 540 + 38.4 = 578.4 tall.
 			_inventoryWindowRect = new Rect(_offset, _offset, buttonWidth * _inventoryCols + 2 * _offset, buttonHeight * _inventoryRows + 2 * _offset);
+			while (PlayerCharacter.Inventory.Count < _inventoryRows * _inventoryCols)
+				PlayerCharacter.Inventory.Add(ItemGenerator.CreateItem());
 
 		}
 	

@@ -162,6 +162,34 @@ namespace ActiveLearning {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="StartSession", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class StartSession : ActiveLearning.SessionChange {
+        
+        public StartSession() {
+        }
+        
+        public StartSession(long studentID) : 
+                base(studentID) {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EndSession", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class EndSession : ActiveLearning.SessionChange {
+        
+        public EndSession() {
+        }
+        
+        public EndSession(long studentID) : 
+                base(studentID) {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="ObjectCollision", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
     [System.SerializableAttribute()]
     public partial class ObjectCollision : ActiveLearning.GameAction {
@@ -373,6 +401,17 @@ namespace ActiveLearning {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EndTier", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class EndTier : ActiveLearning.TierChange {
+        
+        public EndTier(int tier) : 
+                base(tier) {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
     [System.Runtime.Serialization.DataContractAttribute(Name="LevelChange", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(ActiveLearning.EndLevel))]
     [System.Runtime.Serialization.KnownTypeAttribute(typeof(ActiveLearning.StartLevel))]
@@ -395,6 +434,35 @@ namespace ActiveLearning {
                 this.LevelNameField = value;
             }
         }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="StartLevel", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class StartLevel : ActiveLearning.LevelChange {
+        
+        public StartLevel(string levelName) : 
+                base(levelName) {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="EndLevel", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class EndLevel : ActiveLearning.LevelChange {
+        
+        public EndLevel(string levelName) : 
+                base(levelName) {
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="RestartLevel", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class RestartLevel : ActiveLearning.GameAction {
     }
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
@@ -439,6 +507,154 @@ namespace ActiveLearning {
             }
         }
     }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnityVector3", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class UnityVector3 : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float XField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float YField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float ZField;
+        
+        public UnityVector3() {
+        }
+        
+        public UnityVector3(UnityEngine.Vector3 value) {
+            X = value.x;
+            Y = value.y;
+            Z = value.z;
+        }
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float X {
+            get {
+                return this.XField;
+            }
+            set {
+                this.XField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float Y {
+            get {
+                return this.YField;
+            }
+            set {
+                this.YField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float Z {
+            get {
+                return this.ZField;
+            }
+            set {
+                this.ZField = value;
+            }
+        }
+    }
+    
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Runtime.Serialization", "4.0.0.0")]
+    [System.Diagnostics.DebuggerStepThroughAttribute()]
+    [System.Runtime.Serialization.DataContractAttribute(Name="UnityQuaternion", Namespace="http://schemas.datacontract.org/2004/07/ActiveLearning")]
+    [System.SerializableAttribute()]
+    public partial class UnityQuaternion : object, System.Runtime.Serialization.IExtensibleDataObject {
+        
+        [System.NonSerializedAttribute()]
+        private System.Runtime.Serialization.ExtensionDataObject extensionDataField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float XField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float YField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float ZField;
+        
+        [System.Runtime.Serialization.OptionalFieldAttribute()]
+        private float WField;
+        
+        public UnityQuaternion() {
+        }
+        
+        public UnityQuaternion(UnityEngine.Quaternion value) {
+            X = value.x;
+            Y = value.y;
+            Z = value.z;
+            W = value.w;
+        }
+        
+        public System.Runtime.Serialization.ExtensionDataObject ExtensionData {
+            get {
+                return this.extensionDataField;
+            }
+            set {
+                this.extensionDataField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float X {
+            get {
+                return this.XField;
+            }
+            set {
+                this.XField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float Y {
+            get {
+                return this.YField;
+            }
+            set {
+                this.YField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float Z {
+            get {
+                return this.ZField;
+            }
+            set {
+                this.ZField = value;
+            }
+        }
+        
+        [System.Runtime.Serialization.DataMemberAttribute()]
+        public float W {
+            get {
+                return this.WField;
+            }
+            set {
+                this.WField = value;
+            }
+        }
+    }
 }
 
 [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
@@ -451,4 +667,21 @@ public interface ILoggingService {
     [System.ServiceModel.OperationContractAttribute(Action="http://logging-service.example/ILoggingService/GetSessionID", ReplyAction="http://logging-service.example/ILoggingService/GetSessionIDResponse" +
         "")]
     long GetSessionID();
+}
+
+[System.Diagnostics.DebuggerStepThroughAttribute()]
+[System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+public partial class LoggingServiceClient : System.ServiceModel.ClientBase<ILoggingService>, ILoggingService {
+    
+    public LoggingServiceClient(System.ServiceModel.Channels.Binding binding, System.ServiceModel.EndpointAddress remoteAddress) : 
+            base(binding, remoteAddress) {
+    }
+    
+    public void Write(ActiveLearning.LogMessage message) {
+        base.Channel.Write(message);
+    }
+    
+    public long GetSessionID() {
+        return base.Channel.GetSessionID();
+    }
 }

@@ -1,0 +1,6 @@
+/// <summary>
+/// What an Item is made of.
+/// </summary>
+public enum MaterialTypes {
+	Wood
+}

@@ -1,0 +1,6 @@
+/// <summary>
+/// The shape of an Item.
+/// </summary>
+public enum Shapes {
+	Cube
+}
