@@ -64,7 +64,7 @@ public static class Scenes {
 		New ("BackgroundMusic", Vector3.zero, options).AddComponent<AudioSource> ().Play ();
 	}
 
-	static GameObject Camera () {
+	public static GameObject Camera () {
 		GameObject camera = New ("Main Camera", new Vector3 (0, 0, -10));
 		camera.tag = "MainCamera";
 		camera.AddComponent<Camera> ().orthographicSize = 10;
@@ -165,7 +165,7 @@ public static class Scenes {
 		return Host.Prefab (block);
 	}
 
-	static Collider Box (GameObject go, Vector3 size, bool trigger) {
+	public static Collider Box (GameObject go, Vector3 size, bool trigger) {
 		Collider box = go.AddComponent<Collider> ();
 		box.size = size;
 		box.isTrigger = trigger;

@@ -92,17 +92,14 @@ namespace UnityEngine {
 			frame++;
 			Time.deltaTime = 0.02f * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Behaviours ())
-				if (!b.started && b.enabled) {
-					b.started = true;
-					Send (b, "Start", null);
-				}
+			StartNew ();
 			foreach (MonoBehaviour b in Behaviours ())
 				if (b.started && b.enabled) Send (b, "Update", null);
 			foreach (Routine r in routines.ToArray ()) {
 				if (!r.owner || !r.owner.gameObject) routines.Remove (r);
 				else if (r.frame < frame && Time.time >= r.until) Advance (r);
 			}
+			StartNew ();
 			Physics.Step ();
 			GUI.BeginFrame ();
 			foreach (MonoBehaviour b in Behaviours ())
@@ -115,6 +112,15 @@ namespace UnityEngine {
 			if (pendingLevel >= 0) Load ();
 			Input.down = Input.up = false;
 			Input.keyUp = GUI.typed = null;
+		}
+
+		// As in Unity, a behaviour starts before its first update and its first physics step.
+		static void StartNew () {
+			foreach (MonoBehaviour b in Behaviours ())
+				if (!b.started && b.enabled) {
+					b.started = true;
+					Send (b, "Start", null);
+				}
 		}
 
 		public static void Frames (int count) {
