@@ -7,7 +7,7 @@ using System.IO.Compression;
 
 namespace UnityEngine {
 
-	public enum RuntimePlatform { OSXPlayer, WindowsPlayer, LinuxPlayer, Android, IPhonePlayer }
+	public enum RuntimePlatform { LinuxPlayer, Android }
 
 	public static class Application {
 		// A desktop platform unless the host sets one.

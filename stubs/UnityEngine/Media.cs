@@ -70,7 +70,7 @@ namespace UnityEngine {
 		}
 	}
 
-	public enum PlayMode { StopSameLayer, StopAll }
+	public enum PlayMode { StopSameLayer }
 
 	public class Animation : Behaviour {
 		public bool isPlaying;
@@ -97,5 +97,5 @@ namespace UnityEngine {
 		public Color[] colorAnimation = new Color[5];
 	}
 
-	public enum PrimitiveType { Sphere, Capsule, Cylinder, Cube, Plane }
+	public enum PrimitiveType { Sphere }
 }

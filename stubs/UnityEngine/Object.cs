@@ -28,8 +28,7 @@ namespace UnityEngine {
 		}
 
 		public static void DontDestroyOnLoad (Object o) {
-			GameObject go = o as GameObject ?? ((Component)o).gameObject;
-			go.kept = true;
+			Host.ObjectOf (o).kept = true;
 		}
 
 		public static Object Instantiate (Object original) {
@@ -47,21 +46,21 @@ namespace UnityEngine {
 			copy.transform.position = position;
 			copy.transform.rotation = rotation;
 			List<Component> created = new List<Component> ();
-			foreach (Object o in map.Values) {
-				Component c = o as Component;
+			foreach (KeyValuePair<Object, Object> pair in map) {
+				Component c = pair.Value as Component;
 				if (c == null || c is Transform) continue;
 				created.Add (c);
 				for (Type t = c.GetType (); t != typeof (Component); t = t.BaseType)
 					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue (c, Remap (f.GetValue (c), map));
+						f.SetValue (c, Remap (f.GetValue (pair.Key), map));
 			}
 			foreach (Component c in created) Host.Awake (c);
 			return original is Component ? map[original] : copy;
 		}
 
 		static object Remap (object value, Dictionary<Object, Object> map) {
-			Object o = value as Object;
-			if (!ReferenceEquals (o, null) && map.ContainsKey (o)) return map[o];
+			Object o = value as Object, copy;
+			if (!ReferenceEquals (o, null) && map.TryGetValue (o, out copy)) return copy;
 			Array array = value as Array;
 			if (array == null) return value;
 			array = (Array)array.Clone ();
@@ -108,9 +107,6 @@ namespace UnityEngine {
 				if (c is Transform || c.destroyed) continue;
 				Component n = (Component)Activator.CreateInstance (c.GetType (), true);
 				n.gameObject = copy;
-				for (Type t = c.GetType (); t != typeof (Component); t = t.BaseType)
-					foreach (FieldInfo f in t.GetFields (BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-						f.SetValue (n, f.GetValue (c));
 				copy.components.Add (n);
 				map[c] = n;
 			}
