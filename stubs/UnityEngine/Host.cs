@@ -196,7 +196,7 @@ namespace UnityEngine {
 						value = e.InnerException == null ? e.Message : e.InnerException.Message;
 					}
 					IEnumerable list = value as IEnumerable;
-					if (list != null && !(value is string)) {
+					if (list != null && !(value is string) && !(value is Transform)) {
 						List<string> items = new List<string> ();
 						foreach (object item in list) items.Add (item == null ? "null" : item.ToString ());
 						value = "[" + string.Join (", ", items) + "]";
