@@ -112,10 +112,14 @@ public class LevelTests {
 		Play.Click ("Buttons/start");
 		Assert.Equal (1, Time.timeScale);
 		Assert.True (drag.enabled);
+		// Back and restart, sliding in under the pause button, take no press of it.
+		Host.Wait (0.2f);
+		Play.Click ("Buttons/pause");
+		Assert.Equal (0, Time.timeScale);
+		Assert.Equal ("Level1_2", Application.loadedLevelName);
+		Assert.Same (drag, Play.Get<Drag> ("World"));
 
 		File.Delete ("Restart.png");
-		Host.Frame ();
-		Play.Click ("Buttons/pause");
 		Host.Frames (40);
 		Play.Click ("Buttons/restart");
 		Assert.True (File.Exists ("Restart.png"));

@@ -154,6 +154,8 @@ public class OlderTests {
 	[Fact]
 	public void GameMasterRestartsGoesBackAndOffersTheNextLevelAfterAWin () {
 		Play.Load ("Level1_2");
+		// GameMaster's own scene has no Options overlay, whose buttons would take these presses.
+		Play.Get<Options> ("Options").enabled = false;
 		Host.AddScene ("Menu_levels", () => { });
 		Action master = () => {
 			GameObject menu = Scenes.New ("GameMaster");

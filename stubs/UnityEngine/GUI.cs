@@ -40,7 +40,7 @@ namespace UnityEngine {
 		static GUISkin _skin;
 		static readonly Stack<Vector2> offsets = new Stack<Vector2> ();
 		static int textFields;
-		static readonly HashSet<string> pressed = new HashSet<string> ();
+		static string hot;
 		internal static int focus = -1;
 		internal static string typed;
 
@@ -54,7 +54,7 @@ namespace UnityEngine {
 			offsets.Clear ();
 			offsets.Push (new Vector2 (0, 0));
 			textFields = 0;
-			if (Input.GetMouseButtonDown (0)) pressed.Clear ();
+			if (Input.GetMouseButtonDown (0)) hot = null;
 		}
 
 		static Rect Place (string kind, Rect r, string text, string value) {
@@ -65,7 +65,6 @@ namespace UnityEngine {
 			c.text = text;
 			c.value = value;
 			Host.drawn.Add (c);
-			if (Input.GetMouseButtonDown (0) && Under (c.rect)) pressed.Add (kind + text);
 			return c.rect;
 		}
 
@@ -76,10 +75,12 @@ namespace UnityEngine {
 			return r.Contains (new Vector2 (m.x, Screen.height - m.y));
 		}
 
-		// As in Unity, only a control that was under the press answers the release.
+		// As in Unity, the first clickable control drawn under the press takes it (the hot control),
+		// and only it answers the release.
 		static bool Clicked (Rect r) {
 			GUIControl c = Host.drawn[Host.drawn.Count - 1];
-			return Input.GetMouseButtonUp (0) && Under (r) && pressed.Contains (c.kind + c.text);
+			if (Input.GetMouseButtonDown (0) && hot == null && Under (r)) hot = c.kind + c.text;
+			return Input.GetMouseButtonUp (0) && Under (r) && hot == c.kind + c.text;
 		}
 
 		public static bool Button (Rect position, string text) { return Clicked (Place ("Button", position, text, null)); }
