@@ -83,7 +83,9 @@ public static class Scenes {
 
 		GameObject holder = tutorial ? New ("Tutorial") : null;
 		GameObject world = New ("World", Vector3.zero, holder);
-		world.AddComponent<Drag> ();
+		Drag drag = world.AddComponent<Drag> ();
+		drag.clickSound = new AudioClip { name = "click" };
+		drag.releaseSound = new AudioClip { name = "release" };
 		world.AddComponent<CenterOfMassInGame> ();
 		MyAnimationMrg animations = world.AddComponent<MyAnimationMrg> ();
 		animations.switchMaterial = new Material { name = "Alien_switch" };
@@ -93,9 +95,9 @@ public static class Scenes {
 		// Triggers are on layer 2, Ignore Raycast, so a press reaches the blocks inside them.
 		GameObject goal = New ("Goal", new Vector3 (9, -6, 0));
 		goal.layer = 2;
-		Box (goal, new Vector3 (3, 3, 10), true);
+		Box (goal, new Vector3 (3, 3, 1), true);
 		goal.AddComponent<Goal> ();
-		goal.AddComponent<GoalTrigger> ();
+		goal.AddComponent<GoalTrigger> ().sound = new AudioClip { name = "goal" };
 		GameObject alien = New ("Alien", new Vector3 (9, -6, 0), goal);
 		alien.AddComponent<Animation> ();
 		New ("Alien", new Vector3 (9, -6, 0), alien).AddComponent<Renderer> ();
@@ -104,7 +106,7 @@ public static class Scenes {
 		ufo.tag = "UFO";
 		ufo.AddComponent<Rigidbody> ();
 		Box (ufo, new Vector3 (2, 1, 1), false);
-		ufo.AddComponent<UFOCollision> ();
+		ufo.AddComponent<UFOCollision> ().sound = new AudioClip { name = "UFO_contact" };
 		ufo.AddComponent<Animation> ();
 		GameObject body = New ("bUFObody", new Vector3 (-9, -6, 0), New ("bUFOcore", new Vector3 (-9, -6, 0), ufo));
 		body.AddComponent<Renderer> ();
@@ -123,6 +125,7 @@ public static class Scenes {
 		GUIInGame inGame = gui.AddComponent<GUIInGame> ();
 		inGame.customSkin = new GUISkin { customStyles = new[] { new GUIStyle (), new GUIStyle (), new GUIStyle () } };
 		inGame.myStyle = new GUIStyle ();
+		inGame.continueSound = new AudioClip { name = "continue" };
 
 		GameObject bolt = Host.Prefab (New ("LightningBolt"));
 		bolt.AddComponent<LightningBolt> ();
@@ -131,10 +134,12 @@ public static class Scenes {
 		foreach (Vector3 place in new[] { new Vector3 (-4, -6, 0), new Vector3 (2, -6, 0) }) {
 			GameObject point = New ("CheckPoint" + checkPoints.transform.childCount, place, checkPoints);
 			point.layer = 2;
-			Box (point, new Vector3 (2, 2, 10), true);
+			Box (point, new Vector3 (2, 2, 1), true);
 			point.AddComponent<ParticleEmitter> ();
 			point.AddComponent<ParticleAnimator> ();
-			point.AddComponent<CheckPointTrigger> ().lighntingBolt = bolt;
+			CheckPointTrigger trigger = point.AddComponent<CheckPointTrigger> ();
+			trigger.lighntingBolt = bolt;
+			trigger.sound = new AudioClip { name = "charged" };
 		}
 
 		New ("Ground", new Vector3 (0, -9, 0)).AddComponent<ShakeTheGround> ();
@@ -155,7 +160,7 @@ public static class Scenes {
 		block.tag = "Blocks";
 		block.AddComponent<Rigidbody> ().mass = mass;
 		Box (block, size, false);
-		block.AddComponent<BlockCollision> ();
+		block.AddComponent<BlockCollision> ().collisionSound = new AudioClip { name = "collision" };
 		block.AddComponent<AudioSource> ();
 		New ("StartPoint", Vector3.zero, block).AddComponent<Renderer> ().enabled = false;
 		GameObject light = New ("LightPoint", new Vector3 (0, -size.y / 4, 0), block);

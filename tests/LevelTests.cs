@@ -52,6 +52,7 @@ public class LevelTests {
 		Assert.Equal (2, plank.transform.rotation.eulerAngles.z, 1);
 
 		Play.Release (V (0, -2));
+		Play.Played (drag.releaseSound, plank.audio);
 		Assert.Equal ("Tower", plank.tag);
 		Assert.Null (plank.GetComponent ("Rotate"));
 		Assert.Equal (2, plank.rigidbody.mass);
@@ -60,7 +61,12 @@ public class LevelTests {
 		Host.Frame ();
 		Assert.False (Play.Get<LineRenderer> ("VisualSpring").enabled);
 
-		Play.Drag ("Plank01", V (-2, 8));
+		// Picked from the tower: on the shelf, the first contact with the plank beside it plays over
+		// the click.
+		Play.Press (plank.transform.position);
+		Play.Played (drag.clickSound, plank.audio);
+		Play.MoveTo (V (-2, 8));
+		Play.Release (V (-2, 8));
 		Assert.Equal ("Blocks", plank.tag);
 		Assert.True (plank.rigidbody.isKinematic);
 		Assert.Equal (2, inventory.numberOfItems[1]);
@@ -152,12 +158,15 @@ public class LevelTests {
 
 		Host.Wait (5.1f);
 		Assert.Equal (1, goal.GetGoalStatus ());
+		Play.Played (Play.Get<GoalTrigger> ("Goal").sound, goal.audio);
 		Assert.True (File.Exists ("Win.png"));
 		Assert.False (gui.earthquake);
 		Assert.Equal (V (0, -9).ToString (), Play.At ("Ground").ToString ());
 		Assert.Equal ("Tier2", Play.Get<SequenceLoader> ("Options").getTierOrder ()[1]);
 
+		AudioSource buttons = gui.audio;
 		Play.Click ("Buttons/next");
+		Play.Played (gui.continueSound, buttons);
 		Assert.Equal ("Level2_1", Application.loadedLevelName);
 	}
 
@@ -217,6 +226,7 @@ public class LevelTests {
 		Assert.False (first.charged);
 		Host.Wait (0.2f);
 		Assert.True (first.charged);
+		Play.Played (first.sound, first.audio);
 		Assert.Equal (0.0001f, first.particleEmitter.minSize);
 		Transform light = Play.Find ("Cube01").transform.FindChild ("LightPoint");
 		Assert.True (light.renderer.enabled);
@@ -229,7 +239,7 @@ public class LevelTests {
 		Play.Drag ("Cube02", Play.At ("CheckPoint1", 0, 0.25f));
 		Host.Wait (1);
 		Play.Drag ("Cube03", Play.At ("Goal", 0, -0.8f));
-		Play.Drag ("UFO", Play.At ("Goal"));
+		Play.PlaceUFO ();
 		Host.Frames (2);
 		Transform bolt = first.transform.FindChild ("LightningBolt(Clone)");
 		Assert.Same (Play.Find ("UFO").transform, bolt.GetComponent<LightningBolt> ().target);
@@ -248,11 +258,10 @@ public class LevelTests {
 	public void UfoOverlapsWhileTouchingABlockAndStopsWhenTipped () {
 		Play.Load ("Level1_2");
 		UFOCollision ufo = Play.Get<UFOCollision> ("UFO");
-		ufo.sound = new AudioClip ();
 		Play.Drag ("Cube01", V (0, -4));
 		Play.Press (Play.At ("UFO"));
 		Play.MoveTo (V (0, -3.3f));
-		Assert.Same (ufo.sound, ufo.audio.lastPlayed);
+		Play.Played (ufo.sound, ufo.audio);
 		Play.Release (V (0, -3.3f));
 		Assert.True (ufo.overlap);
 		Play.Drag ("UFO", V (-5, 0));
@@ -284,13 +293,12 @@ public class LevelTests {
 		Play.Drag ("Cube01", V (0, -4));
 		Play.Drag ("Cube02", V (5, -4));
 		BlockCollision block = Play.Get<BlockCollision> ("Cube02");
-		block.collisionSound = new AudioClip ();
 		Assert.False (block.playSound);
 		Play.Press (Play.At ("Cube02"));
 		Assert.True (block.playSound);
 		Play.MoveTo (V (0, -3.5f));
 		Assert.False (block.playSound);
-		Assert.Same (block.collisionSound, block.audio.lastPlayed);
+		Play.Played (block.collisionSound, block.audio);
 		Assert.Equal (50, block.audio.volume);
 		Assert.Equal (2, Play.Get<CenterOfMassInGame> ("World").SumOfMass);
 		Play.Release (V (0, -3.5f));

@@ -58,7 +58,20 @@ static class Play {
 		Drag ("Cube02", At ("CheckPoint1", 0, 0.25f));
 		Host.Wait (1);
 		Drag ("Cube03", At ("Goal", 0, -0.8f));
+		PlaceUFO ();
+	}
+
+	// Picks the UFO three times, the last onto the goal: a body picked again keeps its depth.
+	public static void PlaceUFO () {
+		Drag ("UFO", At ("UFO", 0, 2));
+		Drag ("UFO", At ("UFO", 0, -2));
 		Drag ("UFO", At ("Goal"));
+	}
+
+	// The scene gave the clip, and the source played it last.
+	public static void Played (AudioClip clip, AudioSource source) {
+		Assert.NotNull (clip);
+		Assert.Same (clip, source.lastPlayed);
 	}
 
 	// The logging stand-in, started once in this process on a free loopback port.

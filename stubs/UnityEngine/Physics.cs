@@ -115,7 +115,8 @@ namespace UnityEngine {
 			return list;
 		}
 
-		// Moves the bodies, brings each spring joint's body along, then sends the overlap messages.
+		// Moves the bodies, brings each spring joint's body along on its free axes, then sends the
+		// overlap messages.
 		internal static void Step () {
 			List<Component> all = new List<Component> ();
 			foreach (GameObject go in Host.Live ()) all.AddRange (go.components.FindAll (c => !c.destroyed));
@@ -123,16 +124,12 @@ namespace UnityEngine {
 				Rigidbody body = c as Rigidbody;
 				if (body == null || body.isKinematic) continue;
 				body.velocity *= Math.Max (0, 1 - body.drag * Time.deltaTime);
-				Vector3 move = body.velocity * Time.deltaTime;
-				if ((body.constraints & RigidbodyConstraints.FreezePositionX) != 0) move.x = 0;
-				if ((body.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
-				if ((body.constraints & RigidbodyConstraints.FreezePositionZ) != 0) move.z = 0;
-				body.transform.position += move;
+				Move (body, body.velocity * Time.deltaTime);
 			}
 			foreach (Component c in all) {
 				SpringJoint joint = c as SpringJoint;
 				if (joint != null && joint.connectedBody)
-					joint.connectedBody.transform.position = joint.transform.position + joint.anchor;
+					Move (joint.connectedBody, joint.transform.position + joint.anchor - joint.connectedBody.transform.position);
 			}
 
 			List<Collider> colliders = Colliders ();
@@ -156,6 +153,14 @@ namespace UnityEngine {
 				if (!now.ContainsKey (pair.Key) && pair.Key.Item1 && pair.Key.Item2)
 					Send (pair.Key.Item1, pair.Key.Item2, pair.Value ? "OnTriggerExit" : "OnCollisionExit", pair.Value);
 			touching = now;
+		}
+
+		// FreezePosition constraints hold that axis.
+		static void Move (Rigidbody body, Vector3 move) {
+			if ((body.constraints & RigidbodyConstraints.FreezePositionX) != 0) move.x = 0;
+			if ((body.constraints & RigidbodyConstraints.FreezePositionY) != 0) move.y = 0;
+			if ((body.constraints & RigidbodyConstraints.FreezePositionZ) != 0) move.z = 0;
+			body.transform.position += move;
 		}
 
 		static void Send (Collider a, Collider b, string message, bool trigger) {
