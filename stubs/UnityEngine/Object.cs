@@ -145,15 +145,9 @@ namespace UnityEngine {
 		public Animation animation { get { return GetComponent<Animation> (); } }
 		public ParticleEmitter particleEmitter { get { return GetComponent<ParticleEmitter> (); } }
 
-		public static GameObject Find (string name) {
-			foreach (GameObject go in Host.objects)
-				if (go.name == name && !go.destroyed && go.activeInHierarchy) return go;
-			return null;
-		}
+		public static GameObject Find (string name) { return Host.Live ().Find (go => go.name == name); }
 
-		public static GameObject[] FindGameObjectsWithTag (string tag) {
-			return Host.objects.FindAll (go => go.tag == tag && !go.destroyed && go.activeInHierarchy).ToArray ();
-		}
+		public static GameObject[] FindGameObjectsWithTag (string tag) { return Host.Live ().FindAll (go => go.tag == tag).ToArray (); }
 
 		public static GameObject CreatePrimitive (PrimitiveType type) {
 			GameObject go = new GameObject (type.ToString ());
