@@ -67,7 +67,14 @@ public class OlderTests {
 
 	[Fact]
 	public void ClickPicksAChildBlockAndTheNextClickDropsIt () {
-		Scene (() => Piece ("B1").transform.parent = Scenes.New ("Controller").AddComponent<BlockController> ().transform);
+		Scene (() => {
+			Piece ("B1").transform.parent = Scenes.New ("Controller").AddComponent<BlockController> ().transform;
+			GameObject star = Piece ("S1");
+			star.transform.position = V (-3, -2);
+			star.tag = "StarBlocks";
+			star.AddComponent<Rigidbody> ();
+			Tower.TowerBlocks.Add (star);
+		});
 		GameObject block = Play.Find ("B1");
 		ClickAt (V (0, 0));
 		Play.MoveTo (V (3, 2));
@@ -78,6 +85,15 @@ public class OlderTests {
 		Assert.Null (block.transform.parent);
 		Play.MoveTo (V (-3, 0));
 		Assert.Equal (V (3, 2).ToString (), block.transform.position.ToString ());
+
+		// A star block taken from the tower lands with its collider back on.
+		GameObject tower = Play.Find ("S1");
+		ClickAt (V (-3, -2));
+		Assert.False (tower.collider.enabled);
+		Assert.DoesNotContain (tower, Tower.TowerBlocks);
+		ClickAt (V (-3, 1));
+		Assert.True (tower.collider.enabled);
+		Assert.Contains (tower, Tower.TowerBlocks);
 	}
 
 	[Fact]

@@ -89,6 +89,7 @@ public class BlockController : MonoBehaviour
     {
         // The restored rigidbody is locked to the play plane and may only rotate around Z.
         objectSelected.AddComponent("Rigidbody");
+        objectSelected.collider.enabled = true;
         objectSelected.rigidbody.constraints = RigidbodyConstraints.FreezePositionZ |
                                             RigidbodyConstraints.FreezeRotationX |
                                             RigidbodyConstraints.FreezeRotationY;
