@@ -7,6 +7,9 @@ public class LevelTests {
 
 	static Vector3 V (float x, float y) { return new Vector3 (x, y, 0); }
 
+	// A scene left by restart or back leaves no dead source among the options' sounds.
+	static void NoDeadSounds () { Assert.All (Play.Get<MusicManager> ("Options").sfx, source => Assert.True (source != null)); }
+
 	[Fact]
 	public void ShelfSpawnsTheStockAndTakesBackReturnedBlocks () {
 		Play.Load ("Level1_2");
@@ -128,6 +131,7 @@ public class LevelTests {
 		File.Delete ("Restart.png");
 		Host.Frames (40);
 		Play.Click ("Buttons/restart");
+		NoDeadSounds ();
 		Assert.True (File.Exists ("Restart.png"));
 		Assert.Equal ("Level1_2", Application.loadedLevelName);
 		Assert.NotSame (drag, Play.Get<Drag> ("World"));
@@ -136,6 +140,7 @@ public class LevelTests {
 		Play.Click ("Buttons/pause");
 		Host.Frames (40);
 		Play.Click ("Buttons/back");
+		NoDeadSounds ();
 		Assert.Equal ("Tier1", Application.loadedLevelName);
 	}
 
@@ -180,6 +185,7 @@ public class LevelTests {
 		Assert.Equal (2, Play.Get<Goal> ("Goal").GetGoalStatus ());
 		Assert.Equal ("sad", Play.Find ("Goal").transform.FindChild ("Alien").animation.lastPlayed);
 		Play.Click ("Buttons/restart");
+		NoDeadSounds ();
 		Assert.Equal (0, Play.Get<Goal> ("Goal").GetGoalStatus ());
 
 		Play.ChargeAndPlaceUFO ();

@@ -297,6 +297,7 @@ public class GUIInGame : MonoBehaviour {
 
 				ScreenShotPNG("Restart");
 				
+				GameObject.Find ("Options").GetComponent<MusicManager> ().sfx.Clear ();
 				Application.LoadLevel (Application.loadedLevelName);
 				
 			}
@@ -394,6 +395,7 @@ public class GUIInGame : MonoBehaviour {
 				}
 
 				// Reloading the current scene resets the whole level state.
+				GameObject.Find ("Options").GetComponent<MusicManager> ().sfx.Clear ();
 				Application.LoadLevel (Application.loadedLevel);
 			}
 		}
@@ -425,6 +427,7 @@ public class GUIInGame : MonoBehaviour {
 	private void BackToLevelMenu () {
 		
 		SequenceLoader op = GameObject.Find ("Options").GetComponent<SequenceLoader> ();
+		GameObject.Find ("Options").GetComponent<MusicManager> ().sfx.Clear ();
 		Application.LoadLevel(op.GetThisTier(Application.loadedLevelName));
 		
 	}
