@@ -126,6 +126,7 @@ public static class Scenes {
 		inGame.customSkin = new GUISkin { customStyles = new[] { new GUIStyle (), new GUIStyle (), new GUIStyle () } };
 		inGame.myStyle = new GUIStyle ();
 		inGame.continueSound = new AudioClip { name = "continue" };
+		inGame.resetSound = new AudioClip { name = "reset" };
 
 		GameObject bolt = Host.Prefab (New ("LightningBolt"));
 		bolt.AddComponent<LightningBolt> ();

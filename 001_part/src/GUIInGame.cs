@@ -386,7 +386,7 @@ public class GUIInGame : MonoBehaviour {
 			
 			if (GUI.Button (_continueRect, restartTex)) {
 				
-				audio.clip = _continueSound;
+				audio.clip = _resetSound;
 				audio.Play();
 
 				//data logging here
