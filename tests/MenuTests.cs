@@ -39,6 +39,12 @@ public class MenuTests {
 		Play.Load ("Intro_pc");
 		Play.Click ("Buttons/next");
 		Assert.Equal ("Menu_tiers", Application.loadedLevelName);
+
+		// A tablet has no intro movie and moves on at once.
+		Host.AddScene ("Intro_tablet", () => Scenes.New ("Intro").AddComponent<Intro> ().device = Intro.Device.Tablet);
+		Host.LoadLevel ("Intro_tablet");
+		Host.Frames (3);
+		Assert.Equal ("Menu_tiers", Application.loadedLevelName);
 	}
 
 	[Fact]

@@ -22,8 +22,7 @@ public class Intro : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        // Only PC loads the movie; on Tablet introMovie stays null and reading its duration
-        // throws.
+        // Only PC loads the movie; on Tablet introMovie stays null and the intro moves on at once.
         if (device == Device.PC)
         {
             introMovie = (MovieTexture)Resources.Load("IntroMovie/intro");
@@ -32,19 +31,19 @@ public class Intro : MonoBehaviour {
         }
 
         // Moves on to Menu_tiers once the movie length has passed, unless skipped first.
-        StartCoroutine(EndIntro(introMovie.duration));
+        StartCoroutine(EndIntro(introMovie ? introMovie.duration : 0));
 	}
 	
 	void OnGUI(){
 		GUI.skin = introSkin ;
 		
-		GUI.DrawTexture(movieTextRect, introMovie);
+		if (introMovie) GUI.DrawTexture(movieTextRect, introMovie);
 
 		if(GUI.Button(new Rect(0,0,Screen.width/10f,Screen.height/10f), skipTex)){
 			Application.LoadLevel("Menu_tiers");
 		}
     	// Called on every OnGUI pass; the movie keeps playing.
-    	introMovie.Play();
+    	if (introMovie) introMovie.Play();
 	}
 	
 	// Update is called once per frame
