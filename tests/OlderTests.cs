@@ -156,15 +156,18 @@ public class OlderTests {
 		Assert.NotNull (Play.Control ("2"));
 		GameObject first = Play.Find ("Cube(Clone)");
 		inventory.ChangeNumber (first, true, "Blocks");
-		inventory.ChangeNumber (first, true, "Blocks");
+		GameObject second = GameObject.FindGameObjectsWithTag ("Blocks").Single (b => b != first);
+		inventory.ChangeNumber (second, true, "Blocks");
 		Assert.Equal (0, inventory.numberOfItems[0]);
 		Assert.Equal (2, GameObject.FindGameObjectsWithTag ("Blocks").Length);
 
+		// Returned blocks go back into the stock; the shelf gets one copy again.
 		inventory.ChangeNumber (first, false, "Tower");
 		Assert.Equal (1, inventory.numberOfItems[0]);
-		inventory.ChangeNumber (first, false, "Blocks");
+		inventory.ChangeNumber (second, false, "Blocks");
 		Assert.Equal (1, inventory.numberOfItems[0]);
-		Assert.Equal (4, GameObject.FindGameObjectsWithTag ("Blocks").Length);
+		Host.Frame ();
+		Assert.Equal (V (-5, 5).ToString (), GameObject.FindGameObjectsWithTag ("Blocks").Single ().transform.position.ToString ());
 	}
 
 	[Fact]

@@ -68,9 +68,14 @@ public class NewInventory_old : MonoBehaviour
 					for (uint i = 0; i < typeOfItems.GetLength(0); i++) {
 							if (go.name.Equals( typeOfItems [i].name +"(Clone)")) {
 									index = i;
-									// A return always spawns a shelf copy. The count rises only
-									// when the block came from the tower.
-									itemsOnMenu [index] = (GameObject) Instantiate (typeOfItems [index], spawnPositions[index], Quaternion.identity);
+									// A return spawns a shelf copy only when none is left there,
+									// which is when the stock is empty, and the returned block
+									// goes back into the stock. The count rises only when the
+									// block came from the tower.
+									if (numberOfItems [index] == 0) {
+											itemsOnMenu [index] = (GameObject) Instantiate (typeOfItems [index], spawnPositions[index], Quaternion.identity);
+									}
+									Destroy (go);
 									if (tag == "Tower") {
 											numberOfItems [index]++;
 									}
