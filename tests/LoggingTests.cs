@@ -84,6 +84,7 @@ public class LoggingTests {
 		Assert.Equal (new[] { "Tier1", "0", "0", "0" }, sequence.getTierOrder ());
 		Assert.Equal (new[] { "Tutorial", "Level1_2" }, sequence.getLevelOrder ("Tier1"));
 		Assert.Equal (1, sequence.atLevel);
+		Assert.Equal ("Tutorial", sequence.getLevel (0));
 		Assert.Equal ("Level1_2", sequence.getLevel (1));
 		Assert.Same (sequence.order, sequence.getOrder ());
 

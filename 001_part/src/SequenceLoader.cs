@@ -40,7 +40,7 @@ public class SequenceLoader : MonoBehaviour {
     }
     //Returns a level in the order
     public String getLevel(int lvl) {
-        if (lvl < order.Length && lvl > 0)
+        if (lvl < order.Length && lvl >= 0)
             return order[lvl];
         return string.Empty;
     }
