@@ -89,6 +89,8 @@ public class LoggingTests {
 		Assert.Same (sequence.order, sequence.getOrder ());
 
 		Assert.Equal (1, sequence.UnlockLevel ("Tutorial"));
+		// Replaying it, now below atLevel, unlocks no tier.
+		Assert.Equal (1, sequence.UnlockLevel ("Tutorial"));
 		sequence.getLevelOrder ("Tier1");
 		Assert.Equal (2, sequence.atLevel);
 		Assert.Equal ("0", sequence.getTierOrder ()[1]);

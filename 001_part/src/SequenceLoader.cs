@@ -98,7 +98,7 @@ public class SequenceLoader : MonoBehaviour {
     /// <summary>
     /// Returns 1 if the level is found and 0 otherwise. If its order is not size and is at least
     /// atLevel, atLevel becomes the order of children[j+1], so children must be listed in order.
-    /// Otherwise the next tier, if any, is unlocked.
+    /// If its order is size, the next tier, if any, is unlocked.
     /// </summary>
     public int UnlockLevel(String levelName) {
         tiers = xml.GetElementsByTagName("Tier");
@@ -112,7 +112,7 @@ public class SequenceLoader : MonoBehaviour {
                         tiers[i].Attributes["atLevel"].Value = levels[j+1].Attributes["order"].Value;
 						
 					}
-					else if (i != tiers.Count - 1) {
+					else if (levels[j].Attributes["order"].Value.Equals(tiers[i].Attributes["size"].Value) && i != tiers.Count - 1) {
 						tiers[i + 1].Attributes["unlock"].Value = "1";
 						
 					}
