@@ -4,15 +4,15 @@ public class Ending : MonoBehaviour {
 	public GUISkin endingSkin;
 	private Texture2D endingMovie;
 	/// <summary>
-	/// Screen size is read when the component is created, so later resolution changes are not
+	/// Screen size is read when the component starts, so later resolution changes are not
 	/// followed.
 	/// </summary>
-	private Rect movieTextRect = new Rect(0, 0, Screen.width, Screen.height);
+	private Rect movieTextRect;
 	private Rect _backRect;
 	/// <summary>
 	/// Integer division: at 720 px height this is 60.
 	/// </summary>
-	private float buttonSize = Screen.height/12;
+	private float buttonSize;
 	
 	private Texture backTex;
 	
@@ -21,6 +21,8 @@ public class Ending : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {
+		movieTextRect = new Rect(0, 0, Screen.width, Screen.height);
+		buttonSize = Screen.height/12;
 		// Square button 1.1 x buttonSize wide in the bottom-left corner.
 		_backRect = new Rect(0, Screen.height- buttonSize*1.1f, buttonSize*1.1f, buttonSize*1.1f);
 		backTex = (Texture)Resources.Load("Buttons/back");

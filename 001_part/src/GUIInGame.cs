@@ -13,10 +13,10 @@ public class GUIInGame : MonoBehaviour {
 	public bool earthquake;
 
 	//counter icon size is based upon iPad aspect ratio, changes in other devices
-	float counterIconSize = Screen.width/30;
+	float counterIconSize;
 
 	//buttons resize based upon iPad aspect ratio
-	float buttonSize = Screen.height/12;
+	float buttonSize;
 	
 	//color declaration
 	Color normalColor = Color.white;
@@ -88,6 +88,8 @@ public class GUIInGame : MonoBehaviour {
 	/// keep the scene frozen.
 	/// </summary>
 	void Start () {
+		counterIconSize = Screen.width/30;
+		buttonSize = Screen.height/12;
 		//reset
 		Time.timeScale = 1;
 		

@@ -12,7 +12,7 @@ public class Intro : MonoBehaviour {
 
 	public GUISkin introSkin;
 	private MovieTexture introMovie;
-	private Rect movieTextRect = new Rect(0, 0, Screen.width, Screen.height);
+	private Rect movieTextRect;
 
 	public AudioClip sound;
 	private Texture skipTex;
@@ -22,6 +22,7 @@ public class Intro : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
+        movieTextRect = new Rect(0, 0, Screen.width, Screen.height);
         // Only PC loads the movie; on Tablet introMovie stays null and the intro moves on at once.
         if (device == Device.PC)
         {

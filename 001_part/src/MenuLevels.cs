@@ -15,8 +15,8 @@ public class MenuLevels : MonoBehaviour {
 	private float offsetY;
 
 	// Sizes
-	private float buttonSize = Screen.height/12;
-	private float levelButtonSize = Screen.height/6;
+	private float buttonSize;
+	private float levelButtonSize;
 	
 	//control parameters for visual effect
 	private float scrollingSpeed = 300f;
@@ -38,6 +38,8 @@ public class MenuLevels : MonoBehaviour {
 
 
 	void Start () {
+		buttonSize = Screen.height/12;
+		levelButtonSize = Screen.height/6;
 
 		//get the level order from option
 

@@ -19,7 +19,7 @@ public class MenuMain : MonoBehaviour {
 	private float y3;
 	
 	//button size
-	private float buttonSize = Screen.height/9;
+	private float buttonSize;
 
 
 	private string username;
@@ -30,6 +30,7 @@ public class MenuMain : MonoBehaviour {
 	private bool dataSwitch;
 
 	void Start () {
+		buttonSize = Screen.height/9;
 	
 		x = Screen.width - buttonSize;
 		

@@ -12,9 +12,9 @@ public class MenuTiers : MonoBehaviour {
 	private float offsetY;
 
 	// Sizes
-	private float buttonSize = Screen.height/12;
-	private float tierButtonWidth = Screen.width/6;
-	private float tierButtonHeight = Screen.height*2/3;
+	private float buttonSize;
+	private float tierButtonWidth;
+	private float tierButtonHeight;
 
 	//GUI rects
 	private Rect _backRect;
@@ -34,6 +34,9 @@ public class MenuTiers : MonoBehaviour {
 	}
 
 	void Start () {
+		buttonSize = Screen.height/12;
+		tierButtonWidth = Screen.width/6;
+		tierButtonHeight = Screen.height*2/3;
 
 		//get tier order
 

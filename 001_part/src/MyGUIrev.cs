@@ -20,10 +20,10 @@ public class MyGUIrev : MonoBehaviour {
 		// Rectangle of attributes for our inventory window, wihch is a spawn area for puzzle pieces
 		private Rect _inventoryWindowRect;
 		// A amount of area reservation for good look
-		private float _offset = Screen.width / 100f;
+		private float _offset;
 		// Size specification for the spawn area of puzzle pieces
-		private float buttonWidth = Screen.width / 10f;
-		private float buttonHeight = Screen.height / 8f;
+		private float buttonWidth;
+		private float buttonHeight;
 		// A flag to indicate if the inventory window is displayed
 		private bool _displayInventoryWindow = true;
 		/// <summary>
@@ -37,6 +37,9 @@ public class MyGUIrev : MonoBehaviour {
 
 		// Use this for initialization
 		void Start () {
+			_offset = Screen.width / 100f;
+			buttonWidth = Screen.width / 10f;
+			buttonHeight = Screen.height / 8f;
             audio.clip = clickSound;
             audio.volume = 10;
 			// The window is the buttons plus one offset on each side. At 1920x1080 that is 192 +

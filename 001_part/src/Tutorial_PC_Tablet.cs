@@ -12,12 +12,12 @@ public class Tutorial_PC_Tablet : MonoBehaviour {
     /// The window starts at full size. The width, height, left and top fields must match this rect,
     /// because resizing starts from them. At 1920x1080 it is 1669.6 x 900 at (174.5, 27).
     /// </summary>
-    private Rect windowRect = new Rect(Screen.width / 11f, Screen.height / 40f, Screen.width / 1.15f, Screen.height / 1.2f);
-    private Rect movieTextRect = new Rect(20, 20, Screen.width / 1.15f - 55, Screen.height / 1.2f - 55);
-    private float width = Screen.width / 1.15f;
-    private float height = Screen.height / 1.2f;
-    private float left = Screen.width / 11f;
-    private float top = Screen.height / 40f;
+    private Rect windowRect;
+    private Rect movieTextRect;
+    private float width;
+    private float height;
+    private float left;
+    private float top;
     private float time = 0.2f;
     private bool startTimer = true;
     private bool windowSwitch = true;
@@ -45,6 +45,12 @@ public class Tutorial_PC_Tablet : MonoBehaviour {
 
     // Use this for initialization
     private void Start () {
+        windowRect = new Rect(Screen.width / 11f, Screen.height / 40f, Screen.width / 1.15f, Screen.height / 1.2f);
+        movieTextRect = new Rect(20, 20, Screen.width / 1.15f - 55, Screen.height / 1.2f - 55);
+        width = Screen.width / 1.15f;
+        height = Screen.height / 1.2f;
+        left = Screen.width / 11f;
+        top = Screen.height / 40f;
         // Needs child objects named CheckPointList and World.
         checkPointList = transform.FindChild("CheckPointList").GetComponent<CheckPointList>();
 
