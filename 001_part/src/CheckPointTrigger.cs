@@ -199,9 +199,8 @@ public class CheckPointTrigger : MonoBehaviour
             lighntingBolt.GetComponent<LightningBolt>().target = lighntingTarget;
 
             GameObject newBolt;
-            // If a block light was recorded, the bolt starts at the lit point, which must then be
-            // set.
-            if (closestLightOnBlock != null)
+            // If a point was lit, the bolt starts at the lit point.
+            if (lightPoint != null)
             {
                 newBolt = (GameObject)Instantiate(lighntingBolt, lightPoint.transform.position, Quaternion.identity);
             }
