@@ -16,10 +16,10 @@ public class LogData : MonoBehaviour {
 	
 
 	/// <summary>
-	/// Connecting in the constructor means a session starts whenever this component is created,
-	/// including the first access to Instance.
+	/// Connecting in Awake, which Unity calls once when the component is added, means a session
+	/// starts once for each instance, including the first access to Instance.
 	/// </summary>
-	LogData() {
+	void Awake() {
 		Debug.Log("Here new LogData");
 		ConnectServer();
 	}
@@ -32,8 +32,8 @@ public class LogData : MonoBehaviour {
 		get {
 			if(instance==null) {
 				print("new game object log data");
-				// Creating the object through Instance is the only path that runs the constructor,
-				// so ConnectServer runs once per instance.
+				// Creating the object through Instance is the only path that runs Awake, so
+				// ConnectServer runs once per instance.
 				instance = new GameObject("LogData").AddComponent<LogData>();
 				// Kept across scene loads so OnLevelWasLoaded can log each level start and
 				// OnApplicationQuit can end the session.
