@@ -290,8 +290,8 @@ public class Tutorial_PC_Tablet : MonoBehaviour {
     }
 
     private void MaxWindow() {
-        // Mirrors MinWindow and stops only once both width and height exceed full size.
-        if (width > Screen.width / 1.15f && height > Screen.height / 1.2f)
+        // Mirrors MinWindow and stops once both width and height reach full size.
+        if (width >= Screen.width / 1.15f && height >= Screen.height / 1.2f)
         {
             return;
         }
