@@ -5,7 +5,7 @@ public class Goal : MonoBehaviour {
 	//0 to play 
 	//1 to win
 	//2 to lose
-	private int reachGoal = 0;
+	private int reachGoal = GOALSTATUS.WORLDSTART;
 	
 	public Texture texture;
 

@@ -57,7 +57,7 @@ public class GoalTrigger : MonoBehaviour {
 	void Update () {
 
 		// Stops once SetGoal leaves status 0, so win or loss is decided only once.
-		if(startShake && goal.GetGoalStatus()==0)
+		if(startShake && goal.GetGoalStatus()==GOALSTATUS.WORLDSTART)
 		{
 
 			shakeTimer += Time.deltaTime;
@@ -162,7 +162,7 @@ public class GoalTrigger : MonoBehaviour {
 			return;
 		}
 
-		if(goal.GetGoalStatus()==0 && !charged)
+		if(goal.GetGoalStatus()==GOALSTATUS.WORLDSTART && !charged)
 		{
 			// Runs only on the first frame of a charge, since timer is then still exactly zero.
 			if(timer == 0f)
