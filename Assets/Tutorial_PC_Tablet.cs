@@ -280,7 +280,7 @@ public class Tutorial_PC_Tablet : MonoBehaviour {
 
         float xAddWidth = Screen.width / 1.15f / (time / 0.01f);
         float xAddHeight = (Screen.height / 1.2f) / (time / 0.01f);
-        float xAddLeft = (float)(Screen.width - Screen.width / 15.0f) / (time / 0.01f);
+        float xAddLeft = (Screen.width - Screen.width / 15.0f) / (time / 0.01f);
 
         width -= xAddWidth;
         height -= xAddHeight;
@@ -298,7 +298,7 @@ public class Tutorial_PC_Tablet : MonoBehaviour {
 
         float xAddWidth = Screen.width / 1.15f / (time / 0.01f);
         float xAddHeight = (Screen.height / 1.2f) / (time / 0.01f);
-        float xAddLeft = (float)(Screen.width - Screen.width / 15.0f) / (time / 0.01f);
+        float xAddLeft = (Screen.width - Screen.width / 15.0f) / (time / 0.01f);
 
         width += xAddWidth;
         height += xAddHeight;
